@@ -157,7 +157,7 @@ namespace AT_RO_Helper.Forms
                     {
                         WINDOW_HANDLE = (TARGET != null ?
                             MacroHelper.GetWindowHandleFromPid(PID_NUM.Value) :
-                            MacroHelper.SelectWindows(TARGET));
+                            MacroHelper.SelectWindows("Ragnarok Landverse"));
 
                         int VK_CODE = MacroHelper.CharToVkCode(KEY);
 
