@@ -44,8 +44,9 @@ static FILE *open_windows(void)
     return path ? fopen(path, "r") : NULL;
 }
 
-/* Finds the listed window with that handle; returns 0 when there is none. */
-static int find_handle(uintptr_t handle, struct window *w)
+/* Finds the listed window with that title, or with that handle when title is NULL; returns 0
+ * when there is none. */
+static int find_window(uintptr_t handle, const char *title, struct window *w)
 {
     FILE *file = open_windows();
     int found = 0;
@@ -55,7 +56,7 @@ static int find_handle(uintptr_t handle, struct window *w)
     }
     while (!found && next_window(file, w))
     {
-        found = w->handle == handle;
+        found = title ? strcmp(w->title, title) == 0 : w->handle == handle;
     }
     fclose(file);
     return found;
@@ -64,22 +65,8 @@ static int find_handle(uintptr_t handle, struct window *w)
 void *FindWindowA(const char *class_name, const char *window_name)
 {
     struct window w;
-    FILE *file = open_windows();
-    uintptr_t found = 0;
     (void)class_name;
-    if (!file)
-    {
-        return NULL;
-    }
-    while (!found && next_window(file, &w))
-    {
-        if (window_name && strcmp(w.title, window_name) == 0)
-        {
-            found = w.handle;
-        }
-    }
-    fclose(file);
-    return (void *)found;
+    return window_name && find_window(0, window_name, &w) ? (void *)w.handle : NULL;
 }
 
 int EnumWindows(enum_windows_proc proc, intptr_t lparam)
@@ -100,7 +87,7 @@ int EnumWindows(enum_windows_proc proc, intptr_t lparam)
 unsigned int GetWindowThreadProcessId(void *hwnd, unsigned int *pid)
 {
     struct window w;
-    if (!find_handle((uintptr_t)hwnd, &w))
+    if (!find_window((uintptr_t)hwnd, NULL, &w))
     {
         return 0;
     }
@@ -116,7 +103,7 @@ unsigned int GetWindowThreadProcessId(void *hwnd, unsigned int *pid)
 int IsWindowVisible(void *hwnd)
 {
     struct window w;
-    return find_handle((uintptr_t)hwnd, &w);
+    return find_window((uintptr_t)hwnd, NULL, &w);
 }
 
 int PostMessageA(void *hwnd, unsigned int msg, uintptr_t wparam, intptr_t lparam)
@@ -125,7 +112,7 @@ int PostMessageA(void *hwnd, unsigned int msg, uintptr_t wparam, intptr_t lparam
     const char *path = getenv("USER32_STUB_LOG");
     FILE *log;
     (void)lparam;
-    if (!find_handle((uintptr_t)hwnd, &w) || !path || !(log = fopen(path, "a")))
+    if (!find_window((uintptr_t)hwnd, NULL, &w) || !path || !(log = fopen(path, "a")))
     {
         return 0;
     }
