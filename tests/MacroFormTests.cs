@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -64,6 +65,11 @@ namespace AT_RO_Helper.Tests
             return condition();
         }
 
+        private static Thread Worker(MacroForm form)
+        {
+            return (Thread)typeof(MacroForm).GetField("workerThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
         private static string[] Keys()
         {
             return File.Exists(KeyLog) ? File.ReadAllLines(KeyLog) : new string[0];
@@ -107,6 +113,10 @@ namespace AT_RO_Helper.Tests
 
             Assert.Equal(new[] { "notes.txt" }, Directory.GetFiles(ConfigPath).Select(Path.GetFileName));
             Assert.Empty(Get<ComboBox>(form).Items);
+
+            // With no file loaded, Start Now has no steps to replay and starts no worker.
+            Get<Button>(form).PerformClick();
+            Assert.Null(Worker(form));
             form.Hide();
         }
 
@@ -212,8 +222,10 @@ namespace AT_RO_Helper.Tests
 
             toggle.PerformClick();
             Assert.True(PumpUntil(() => Keys().Length >= 4, 5));
+            Thread worker = Worker(form);
             toggle.PerformClick();
             Assert.Equal("Start Now", toggle.Text);
+            Assert.True(PumpUntil(() => !worker.IsAlive, 2));
             Assert.True(Get<ComboBox>(form).Enabled);
 
             PumpUntil(() => false, 0.3);

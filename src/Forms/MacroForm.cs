@@ -82,7 +82,7 @@ namespace AT_RO_Helper.Forms
         private void Macro_FormClosed(object sender, FormClosedEventArgs e)
         {
             Stop();
-            // Exiting the process also ends the worker thread, which Stop only suspends.
+            // Stop aborts the worker thread; exiting the process ends whatever is still running.
             base.OnClosed(e); Environment.Exit(0);
         }
 
@@ -106,8 +106,9 @@ namespace AT_RO_Helper.Forms
 
         public void Start()
         {
-            // Checking IsAlive keeps repeated Start calls from launching a second worker.
-            if (this.workerThread == null || !this.workerThread.IsAlive)
+            // Checking IsAlive keeps repeated Start calls from launching a second worker. With no
+            // file loaded there are no actions, and no worker is started.
+            if ((this.workerThread == null || !this.workerThread.IsAlive) && actions != null)
             {
                 // The name is read here on the UI thread. RunLoop itself uses the actions and
                 // targets fields that the selection handler already filled.
@@ -124,12 +125,12 @@ namespace AT_RO_Helper.Forms
             {
                 try
                 {
-                    this.workerThread.Suspend();
+                    this.workerThread.Abort();
                     this.workerThread = null;
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine("[workerThread Exception] =========== We could not suspend curren thread: " + ex);
+                    Console.WriteLine("[workerThread Exception] =========== We could not abort curren thread: " + ex);
                 }
             }
         }
@@ -196,24 +197,31 @@ namespace AT_RO_Helper.Forms
 
         private void cbConfig_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string selectedFile = cbConfig.SelectedItem?.ToString() + ".jsonc";
-            string configText = File.ReadAllText(Path.Combine(Application.StartupPath, "Config", selectedFile));
-            JObject jsonObject = JObject.Parse(configText);
+            try
+            {
+                string selectedFile = cbConfig.SelectedItem?.ToString() + ".jsonc";
+                string configText = File.ReadAllText(Path.Combine(Application.StartupPath, "Config", selectedFile));
+                JObject jsonObject = JObject.Parse(configText);
 
-            // If LOOP or CONFIG is absent, an empty JSON array is deserialized, giving an empty
-            // list instead of null.
-            actions = JsonConvert.DeserializeObject<List<MacroObject.ActionItem>>(jsonObject["LOOP"]?.ToString() ?? "[]");
-            targets = JsonConvert.DeserializeObject<List<MacroObject.Target>>(jsonObject["CONFIG"]?.ToString() ?? "[]");
+                // If LOOP or CONFIG is absent, an empty JSON array is deserialized, giving an empty
+                // list instead of null.
+                actions = JsonConvert.DeserializeObject<List<MacroObject.ActionItem>>(jsonObject["LOOP"]?.ToString() ?? "[]");
+                targets = JsonConvert.DeserializeObject<List<MacroObject.Target>>(jsonObject["CONFIG"]?.ToString() ?? "[]");
 
-            dataGridView1.DataSource = actions;
-            dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            dataGridView1.ReadOnly = true;
-            dataGridView1.RowHeadersVisible = false;
-            dataGridView1.AllowUserToAddRows = false;
+                dataGridView1.DataSource = actions;
+                dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                dataGridView1.ReadOnly = true;
+                dataGridView1.RowHeadersVisible = false;
+                dataGridView1.AllowUserToAddRows = false;
 
-            // For the default file, the single step of 30 gives "Total Delay: 30 seconds".
-            double totalDelay = actions.Sum(a => a.DELAY);
-            lbTotalDelay.Text = $"Total Delay: {totalDelay} seconds";
+                // For the default file, the single step of 30 gives "Total Delay: 30 seconds".
+                double totalDelay = actions.Sum(a => a.DELAY);
+                lbTotalDelay.Text = $"Total Delay: {totalDelay} seconds";
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error loading config files: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void btnToggle_Click(object sender, EventArgs e)
