@@ -112,9 +112,9 @@ namespace AT_RO_Helper.Forms
             {
                 // The name is read here on the UI thread. RunLoop itself uses the actions and
                 // targets fields that the selection handler already filled.
-                string configText = cbConfig.SelectedItem?.ToString();
+                string configName = cbConfig.SelectedItem?.ToString();
 
-                this.workerThread = new Thread(() => { while (true) { RunLoop(configText); } });
+                this.workerThread = new Thread(() => { while (true) { RunLoop(configName); } });
                 this.workerThread.Start();
             }
         }
@@ -135,7 +135,7 @@ namespace AT_RO_Helper.Forms
             }
         }
 
-        private void RunLoop(string configText)
+        private void RunLoop(string configName)
         {
             IntPtr WINDOW_HANDLE = MacroHelper.SelectWindows("Ragnarok Landverse");
 
